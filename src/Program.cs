@@ -20,8 +20,8 @@ namespace DirPicker
             secondDir = Console.ReadLine();
             Console.ResetColor();
             //Creating an array with all files in directory
-            string[] firstPath = Directory.GetFiles(@firstDir).ToArray();
-            string[] secondPath = Directory.GetFiles(@secondDir).ToArray();
+            string[] firstPath = Directory.GetFiles(firstDir);
+            string[] secondPath = Directory.GetFiles(secondDir);
             //sorting alphabetically 
             Array.Sort(firstPath);
             Array.Sort(secondPath);
