@@ -13,11 +13,9 @@ namespace DirPicker
             Console.WriteLine(new String('-', 40));
             Console.ForegroundColor = ConsoleColor.Green;
             Console.WriteLine("Paste first path to directory");
-            string firstDir = "";
-            string secondDir="";
-            firstDir = Console.ReadLine();
+            string firstDir = Console.ReadLine();
             Console.WriteLine("Paste second path to directory");
-            secondDir = Console.ReadLine();
+            string secondDir = Console.ReadLine();
             Console.ResetColor();
             //Creating an array with all files in directory
             string[] firstPath = Directory.GetFiles(firstDir);
