@@ -29,32 +29,32 @@ namespace DirPicker
             //final path with name of txt file
             string txtPath = Path.Combine(desktopPath, txtName);
             //Help array
-            string[] firstPathHelper = new string[firstPath.Length];
-            string[] secondPathHelper = new string[secondPath.Length];
+            string[] firstNames = new string[firstPath.Length];
+            string[] secondNames = new string[secondPath.Length];
             int counter = 0;
             int counter2 = 0;
             //Clipping names of files out of full path
             foreach (string x in firstPath)
             {   
-                firstPathHelper[counter] = Path.GetFileName(x);
+                firstNames[counter] = Path.GetFileName(x);
                 counter += 1;
             }
             foreach (string x in secondPath)
             {   
-                secondPathHelper[counter2] = Path.GetFileName(x);
+                secondNames[counter2] = Path.GetFileName(x);
                 counter2 += 1;
             }
             // Sorting the bare names keeps the output alphabetical, because Except yields results
             // in the order of its first sequence.
-            Array.Sort(firstPathHelper);
-            Array.Sort(secondPathHelper);
+            Array.Sort(firstNames);
+            Array.Sort(secondNames);
             // Determining which array is longer and subtracting them
-            if (firstPathHelper.Length >= secondPathHelper.Length)
+            if (firstNames.Length >= secondNames.Length)
             {
                 // Set difference by file name only, compared case-sensitively, and only one way:
                 // names present only in the smaller folder never appear. Except also drops
                 // duplicates.
-                string[] onlyInFirst = firstPathHelper.Except(secondPathHelper).ToArray();
+                string[] onlyInFirst = firstNames.Except(secondNames).ToArray();
                 for (int i = 0; i < onlyInFirst.Length; i++)
                 {
                     // The file is reopened in append mode for every line, so output from earlier
@@ -67,7 +67,7 @@ namespace DirPicker
             }
             else
             {
-                string[] onlyInSecond = secondPathHelper.Except(firstPathHelper).ToArray();
+                string[] onlyInSecond = secondNames.Except(firstNames).ToArray();
                 for (int i = 0; i < onlyInSecond.Length; i++)
                 {
                     using (StreamWriter sw = File.AppendText(txtPath))
